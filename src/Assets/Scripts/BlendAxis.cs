@@ -1,0 +1,6 @@
+public enum BlendAxis
+{
+    X,
+    Y,
+    Z,
+}

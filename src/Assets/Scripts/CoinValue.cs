@@ -1,0 +1,6 @@
+public enum CoinValue
+{
+    Coin_1,
+    Coin_5,
+    Coin_10,
+}

@@ -1,0 +1,6 @@
+public interface IBulletHit
+{
+    void OnBulletHit(Bullet b);
+
+    Effect bulletHitEffect { get; }
+}

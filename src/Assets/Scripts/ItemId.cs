@@ -1,0 +1,6 @@
+public enum ItemId
+{
+    item1,
+    item2,
+    item3,
+}

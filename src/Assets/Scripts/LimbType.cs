@@ -1,0 +1,7 @@
+public enum LimbType
+{
+    Head,
+    Body,
+    Arm,
+    Leg,
+}

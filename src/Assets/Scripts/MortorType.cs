@@ -1,0 +1,6 @@
+public enum MortorType
+{
+    Rear,
+    Front,
+    FourWheel,
+}

@@ -1,0 +1,7 @@
+public enum mmFunc
+{
+    order_n,
+    order_time,
+    query,
+    unsubscribe,
+}

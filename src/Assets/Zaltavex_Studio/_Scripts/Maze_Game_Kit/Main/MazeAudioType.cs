@@ -1,0 +1,8 @@
+public enum MazeAudioType
+{
+    StartGame,
+    Gameing,
+    OnBtn,
+    WinGame,
+    GetDiamond,
+}

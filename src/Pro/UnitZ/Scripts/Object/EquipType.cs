@@ -1,0 +1,18 @@
+public enum EquipType
+{
+    None,
+    PrimaryUse,
+    Head,
+    Armor,
+    BackPack,
+    Foot,
+
+    FPSItemView,
+
+    PrimaryGun,
+    SecondaryGun,
+    MeleeWeapon,
+    Grenade,
+
+    Use,
+}
