@@ -12,6 +12,9 @@ public partial class GameShopManager : MonoBehaviour {
     private Texture[] RaleRawImage;
     [SerializeField]
     private Text _Cion;
+    [SerializeField]
+    private GameObject _RoleBtn;
+    private List<GameObject> _Roles;
 
     [SerializeField]
     private AudioSource _BtnSource;

@@ -9,6 +9,13 @@ public partial class GameUiManager : MonoBehaviour
 
     [SerializeField]
     private Transform _LevelBtnList;
+    [SerializeField]
+    private GameObject _mainMenu;
+    [SerializeField]
+    private GameObject _levelMenu;
+    [SerializeField]
+    private GameObject _Levelbtn;
+    private List<GameObject> _Levels;
 
     [SerializeField]
     private AudioSource MainMenuSoure;

@@ -15,6 +15,8 @@ public partial class LevelBtn : MonoBehaviour {
     private Image[] m_Rates;
     [SerializeField]
     private Sprite[] m_RateSprite;
+    [SerializeField]
+    private GameObject m_lock;
     Button btn;
 
     public LevelBtn()

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class DiamondController : MonoBehaviour {
     private int MouseDownCount;
+    [SerializeField]
+    private GameObject DiamondParticle;
 
     private void OnTriggerEnter(Collider other)
     {

@@ -7,6 +7,10 @@ public partial class HintMessageController : MonoBehaviour
     private static string _message;
     [SerializeField]
     private Text _messageText;
+    [SerializeField]
+    private GameObject _box;
+    [SerializeField]
+    private GameObject _bg;
 
     private float _width;
     private float _height;

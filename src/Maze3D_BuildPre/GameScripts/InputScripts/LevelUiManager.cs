@@ -17,6 +17,10 @@ public partial class LevelUiManager : MonoBehaviour {
     private Sprite[] RatesSprite;
     [SerializeField]
     private Image[] Rates;
+    [SerializeField]
+    private GameObject PauseWindow;
+    [SerializeField]
+    private GameObject EndWindow;
 
     private float _time;
     private int _min;

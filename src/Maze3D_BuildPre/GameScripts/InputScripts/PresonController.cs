@@ -10,6 +10,7 @@ public partial class PresonController : MonoBehaviour
     private bool _isCollision;
     private Ray _ray;
     private RaycastHit _hit;
+    private Vector3 _defualt;
 
     private void Start()
     {

@@ -8,6 +8,8 @@ public partial class MouseDrag : MonoBehaviour, IBeginDragHandler, IDragHandler,
 
     private bool _isDrag=false;
     private bool _isMouseDown;
+    private Vector3 pos;
+    private Vector3 office;
 
     public void OnBeginDrag(PointerEventData eventData)
     {

@@ -7,6 +7,7 @@ public partial class RoleMoveControler : MonoBehaviour
     [HideInInspector]public Animator _playerAnimator;
     [HideInInspector] public PlayerInfo _info;
     [SerializeField] private float _Speed = 0.1f;
+    [HideInInspector] public Vector3 Heading;
     private void Awake()
     {
         Player = GetComponent<CharacterController>();

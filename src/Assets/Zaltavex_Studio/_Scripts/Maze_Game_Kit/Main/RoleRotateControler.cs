@@ -8,6 +8,11 @@ public partial class RoleRotateControler : MonoBehaviour {
     public Transform Pointer;
     public Transform Player;
     public Touch RightTouch;
+    private Vector3 rotaVector3;
+    private Vector3 TouchPos;
+    private Vector3 TouchNextPos;
+    private Vector3 TouchMoveAt;
+    private Vector3 LookatRoti;
 
 
     float xspeed = -2.6f;

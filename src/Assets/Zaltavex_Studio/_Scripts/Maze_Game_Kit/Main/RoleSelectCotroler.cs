@@ -3,6 +3,7 @@ using UnityEngine;
 public partial class RoleSelectCotroler : MonoBehaviour
 {
     [SerializeField]private Animator[] _roleAnimators;
+    [SerializeField]private GameObject[] _roles;
     public RoleMoveControler RoleMove;
     private string _SelectRoleName;
     // Use this for initialization

@@ -9,6 +9,10 @@ public partial class RoleBtn : MonoBehaviour
 
     [SerializeField] Text _rolePriceText;
     [SerializeField] private RawImage _roleRawImage;
+    [SerializeField] private GameObject _roleHaveImage;
+    [SerializeField] private GameObject _rolePriceBtn;
+    [SerializeField] private GameObject _roleSelectImage;
+    [SerializeField] private GameObject _redBox;
 
     private RectTransform _mTransform;
 
