@@ -119,8 +119,8 @@ public static class Program
         RawImage raw = go.GetComponent<RawImage>();
         if (raw && raw.texture) s.Append(" [" + raw.texture.name + "]");
         Animator anim = go.GetComponent<Animator>();
-        if (anim && anim.enabled)
-            s.Append(" anim=" + string.Join(",", anim.bools.Where(b => b.Value).Select(b => b.Key).Concat(new[] { anim.trigger }.Where(x => x != null))));
+        string states = anim ? string.Join(",", anim.bools.Where(b => b.Value).Select(b => b.Key).Append(anim.trigger).Where(x => x != null)) : "";
+        if (states != "") s.Append(" anim=" + states);
         AudioSource audio = go.GetComponent<AudioSource>();
         if (audio && audio.isPlaying)
             s.Append(" audio=" + audio.clip + (audio.loop ? " loop" : "") + " vol=" + audio.volume.ToString(CultureInfo.InvariantCulture));

@@ -11,8 +11,11 @@ public static partial class Scenes
 {
     public static void Build(string name)
     {
+        int level;
         if (name == "GameInit") GameInit();
         else if (name == "MainMenu") MainMenu();
+        else if (name == "GameShop") GameShop();
+        else if (name.StartsWith("Level") && int.TryParse(name.Substring(5), out level) && level < GameData.LevelCount) Level();
         else Console.WriteLine("no scene " + name);
     }
 

@@ -16,7 +16,7 @@ namespace UnityEngine
         public static Vector2 operator /(Vector2 a, float f) { return new Vector2(a.x / f, a.y / f); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##})", x, y); }
+        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0}, {1})", Mathf.Round2(x), Mathf.Round2(y)); }
     }
 
     public struct Vector3
@@ -58,7 +58,7 @@ namespace UnityEngine
         public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
         public static Vector3 ClampMagnitude(Vector3 v, float max) { return v.magnitude > max ? v.normalized * max : v; }
-        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z); }
+        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", Mathf.Round2(x), Mathf.Round2(y), Mathf.Round2(z)); }
     }
 
     public struct Quaternion
@@ -129,6 +129,7 @@ namespace UnityEngine
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float Max(float a, float b) { return Math.Max(a, b); }
         public static float Min(float a, float b) { return Math.Min(a, b); }
+        internal static float Round2(float v) { return (float)Math.Round(v, 2) + 0f; }
     }
 
     public static class Random
