@@ -11,7 +11,7 @@ public static partial class Scenes
         return Add<T>(go, "size", size);
     }
 
-    static void Level()
+    static void MazeLevel()
     {
         Box<BoxCollider>("Ground", 0, -0.5f, 0, new Vector3(20, 1, 40));
         Box<BoxCollider>("Wall", 0, 3, -8, new Vector3(20, 6, 1), "Wall");

@@ -15,7 +15,8 @@ public static partial class Scenes
         if (name == "GameInit") GameInit();
         else if (name == "MainMenu") MainMenu();
         else if (name == "GameShop") GameShop();
-        else if (name.StartsWith("Level") && int.TryParse(name.Substring(5), out level) && level < GameData.LevelCount) Level();
+        else if (name.StartsWith("Level") && int.TryParse(name.Substring(5), out level) && level < GameData.LevelCount) MazeLevel();
+        else if (name == "DiceRush") DiceRush();
         else Console.WriteLine("no scene " + name);
     }
 

@@ -61,6 +61,8 @@ public partial class Gun : MonoBehaviour
     AudioSource audioSource;
     float lastShotTime;
     bool waitingForReload;
+    Vector3 defaultBodyPos;
+    Quaternion defaultBodyRot;
 
     int _currentAmmo;
     /// <summary>

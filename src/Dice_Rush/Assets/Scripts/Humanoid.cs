@@ -152,6 +152,7 @@ public class Humanoid : BodyBehaviour
         }
 
         CoinManager.Instance.Burst(1, center.position, CoinValue.Coin_5);
+        Level.Instance.AddXP(10);
 
         dead = true;
         anim.enabled = false;

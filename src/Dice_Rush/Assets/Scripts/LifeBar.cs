@@ -31,6 +31,14 @@ public partial class LifeBar : MonoBehaviour
     /// The current max lives
     /// </summary>
     public int maxLives = 5;
+    /// <summary>
+    /// The heart containers
+    /// </summary>
+    GameObject[] hearts;
+    /// <summary>
+    /// The heart to copy
+    /// </summary>
+    public GameObject heartPrefab;
     
     void Awake()
     {
