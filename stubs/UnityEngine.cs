@@ -133,7 +133,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
         public T GetComponentInChildren<T>() { return transform.GetComponentsInChildren<T>().FirstOrDefault(); }
-        public T[] GetComponentsInChildren<T>() { return transform.GetComponentsInChildren<T>(); }
         public bool CompareTag(string t) { return tag == t; }
 
         public void SendMessage(string method, object arg = null)
@@ -154,7 +153,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public bool CompareTag(string t) { return gameObject.tag == t; }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
@@ -396,16 +394,8 @@ namespace UnityEngine
             get { return parent == null ? localRotation : parent.rotation * localRotation; }
             set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
         }
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
+        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
         public Vector3 forward
         {
             get { return rotation * Vector3.forward; }
@@ -430,13 +420,6 @@ namespace UnityEngine
         public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
         public void Rotate(Vector3 axis, float angle, Space space = Space.Self) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
         public void LookAt(Transform target) { forward = target.position - position; }
-
-        public Transform Find(string path)
-        {
-            Transform t = this;
-            foreach (string n in path.Split('/')) if (t != null) t = t.children.FirstOrDefault(c => c.name == n);
-            return t;
-        }
 
         public new T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
