@@ -26,19 +26,32 @@ public static class Program
             string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (a.Length == 0) continue;
             Console.WriteLine("> " + line);
-            switch (a[0])
+            try
             {
-                case "load": Engine.LoadScene(a[1]); Settle(); break;
-                case "screen": Screen.width = int.Parse(a[1]); Screen.height = int.Parse(a[2]); break;
-                case "wait": Run(F(a[1])); break;
-                case "click": Click(a[1]); break;
-                case "joystick": Joystick(F(a[1]), F(a[2])); break;
-                case "touch": Input.touches = a.Length < 3 ? new Touch[0] : new[] { new Touch { position = new Vector2(F(a[1]), F(a[2])) } }; break;
-                case "drag": Drag(a[1], F(a[2]), F(a[3])); break;
-                case "show": Show(); break;
-                case "quit": return;
-                default: Console.WriteLine("commands: load NAME | screen W H | wait S | click NAME | joystick X Y | touch [X Y] | drag NAME DX DY | show | quit"); break;
+                Do(a);
             }
+            catch (Exception e)
+            {
+                Console.WriteLine("cannot: " + e.Message);
+            }
+            if (a[0] == "quit") return;
+        }
+    }
+
+    static void Do(string[] a)
+    {
+        switch (a[0])
+        {
+            case "load": Engine.LoadScene(a[1]); Settle(); break;
+            case "screen": Screen.width = int.Parse(a[1]); Screen.height = int.Parse(a[2]); break;
+            case "wait": Run(F(a[1])); break;
+            case "click": Click(a[1]); break;
+            case "joystick": Joystick(F(a[1]), F(a[2])); break;
+            case "touch": Input.touches = a.Length < 3 ? new Touch[0] : new[] { new Touch { position = new Vector2(F(a[1]), F(a[2])) } }; break;
+            case "drag": Drag(a[1], F(a[2]), F(a[3])); break;
+            case "show": Show(); break;
+            case "quit": break;
+            default: Console.WriteLine("commands: load NAME | screen W H | wait S | click NAME | joystick X Y | touch [X Y] | drag NAME DX DY | show | quit"); break;
         }
     }
 
