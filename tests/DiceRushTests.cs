@@ -5,7 +5,7 @@ public class DiceRushTests
 {
     static string[] Shots(int count)
     {
-        return Enumerable.Repeat(new[] { "click Shoot", "wait 0.1" }, count).SelectMany(c => c).ToArray();
+        return Host.Repeat(count, "click Shoot", "wait 0.1");
     }
 
     static string Run(params string[][] parts)
@@ -77,7 +77,7 @@ public class DiceRushTests
     [Fact]
     public void UpgradeCostsItsPriceAndChangesTheGunOrPopsTheCounter()
     {
-        string o = Run(new[] { "click Upgrade3", "show" }, Enumerable.Repeat(new[] { "click Begin", "click Throw", "wait 3.2" }, 5).SelectMany(c => c).ToArray(),
+        string o = Run(new[] { "click Upgrade3", "show" }, Host.Repeat(5, "click Begin", "click Throw", "wait 3.2"),
             new[] { "show", "click Upgrade3", "click Begin", "show" });
         Assert.Matches("Canvas/Coins \"0\" scale=\\(1\\.[1-4]", Host.After(o, "show"));
         Assert.Contains("Canvas/Coins \"25\"\n", Host.After(o, "show", 2));

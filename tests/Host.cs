@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -25,6 +26,11 @@ static class Host
             Assert.DoesNotContain("Exception", output);
             return output.Replace("\r", "");
         }
+    }
+
+    public static string[] Repeat(int times, params string[] commands)
+    {
+        return Enumerable.Repeat(commands, times).SelectMany(c => c).ToArray();
     }
 
     public static int Count(string text, string part)

@@ -3,11 +3,6 @@ using Xunit;
 
 public class MazeLevelTests
 {
-    static string[] Repeat(int times, params string[] commands)
-    {
-        return Enumerable.Repeat(commands, times).SelectMany(c => c).ToArray();
-    }
-
     [Fact]
     public void DiamondsAddStarsAndTheCircleEndsTheLevelWithCoinsAndTheNextLevelUnlocked()
     {
@@ -34,7 +29,7 @@ public class MazeLevelTests
     public void LevelUiTimesPausesWithAnAdResumesRestartsAndLeavesAfterTheLastLevel()
     {
         string o = Host.Run(new[] { "click Play", "click LevelBtn1", "wait 2", "click Pause", "wait 5", "show", "click Resume", "wait 1", "show", "click Pause", "click Restart" }
-            .Concat(Repeat(15, "joystick 0 1", "wait 4", "click Next")).ToArray());
+            .Concat(Host.Repeat(15, "joystick 0 1", "wait 4", "click Next")).ToArray());
         string paused = Host.After(o, "show");
         Assert.Contains("Canvas/PauseWindow/Resume", paused);
         Assert.Contains("Canvas/Time \"00 : 02\"", paused);
@@ -64,7 +59,7 @@ public class MazeLevelTests
     public void ShopBuysWithEnoughCoinsOnlyAndTheSelectedRoleIsPlayed()
     {
         string o = Host.Run(new[] { "click Shop", "click Farmer/Buy", "wait 0.5", "show", "click Back" }
-            .Concat(Repeat(17, "click Play", "click LevelBtn1", "joystick 0 1", "wait 4", "click Menu"))
+            .Concat(Host.Repeat(17, "click Play", "click LevelBtn1", "joystick 0 1", "wait 4", "click Menu"))
             .Concat(new[] { "click Play", "show", "click Back", "click Shop", "click Farmer/Buy", "show", "click Farmer", "show", "click Back", "click Play", "click LevelBtn1", "show" }).ToArray());
         string poor = Host.After(o, "show");
         Assert.Contains("Canvas/RoleList/Farmer/Buy/Price \"500\"", poor);
