@@ -91,4 +91,18 @@ public class DiceRushRuleTests
         for (int i = 0; i < 90; i++) Engine.Frame();
         Assert.Equal("10/20", UI.Instance.ammoText.text);
     }
+
+    [Fact]
+    public void AnEnemyBroughtBackAfterAKillWalksToItsDestination()
+    {
+        Engine.sceneBuilder = Scenes.Build;
+        Engine.LoadScene("DiceRush");
+        Engine.Frame();
+        Humanoid enemy = Object.FindObjectsOfType<Humanoid>()[0];
+        enemy.Kill();
+        Object.FindObjectsOfType<Game>()[0].Begin();
+        enemy.SetDestination(new Vector3(0, 0, 5));
+        for (int i = 0; i < 120; i++) Engine.Frame();
+        Assert.True(enemy.transform.position.z < 5.2f, enemy.transform.position.ToString());
+    }
 }

@@ -108,6 +108,7 @@ public class Humanoid : BodyBehaviour
             limb.Resore();
         }
         anim.enabled = true;
+        agent.enabled = true;
         SetKinematic(true);
         dead = false;
         walking = false;
