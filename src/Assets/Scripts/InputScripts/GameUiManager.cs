@@ -41,7 +41,7 @@ public partial class GameUiManager : MonoBehaviour
         for (int i = 0; i < GameData.LevelCount; i++)
         {
             GameObject go = Instantiate(_Levelbtn);
-            go.GetComponent<LevelBtn>().LevelBtnInit("LevelBtn" + i, i, i > GameData.LevelNumber ? true : false, GameData.LevelRate[i]);
+            go.GetComponent<LevelBtn>().LevelBtnInit("LevelBtn" + i, i, i > GameData.LevelNumber, GameData.LevelRate[i]);
             _Levels.Add(go);
             go.transform.SetParent(_LevelBtnList);
         }

@@ -169,7 +169,7 @@ public partial class Gun : MonoBehaviour
         reloading = false;
         currentAmmo = stats.magCapacity;
         Sound.Play(magClickSound, 1);
-        UI.Instance.shootButton.gameObject.SetActive(1 == 1 && !stats.autoFire);
+        UI.Instance.shootButton.gameObject.SetActive(!stats.autoFire);
         UI.Instance.reloadButton.gameObject.SetActive(false);
     }
 
@@ -206,7 +206,6 @@ public partial class Gun : MonoBehaviour
             {
                 lastShotTime = Time.time;
                 currentAmmo--;
-                Recoil recoil = stats.recoil;
                 Bullet bullet = bulletPool.Pick();
                 bullet.Shoot(shootPoint.forward * stats.bulletSpeed, shootPoint.position);
                 muzzleFlash.Play(false);

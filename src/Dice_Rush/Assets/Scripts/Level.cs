@@ -238,7 +238,7 @@ public class Level : Singleton<Level>
         xpText.text = XP + "/" + nextLevelXP;
         levelText.text = "等级 " + level;
         int currentXP = GetLevelXP(level - 1);
-        bar.fillAmount = (float)(XP - currentXP) / (float)(nextLevelXP - currentXP);
+        bar.fillAmount = (float)(XP - currentXP) / (nextLevelXP - currentXP);
     }
 
     void Load()

@@ -50,7 +50,7 @@ public partial class LifeBar : MonoBehaviour
             heart.transform.localScale = Vector3.one;
             heart.transform.localPosition = Vector3.zero;
             heart.transform.localRotation = Quaternion.identity;
-            heart.gameObject.SetActive(false);
+            heart.SetActive(false);
             hearts[i] = heart;
         }
         heartPrefab.SetActive(false);

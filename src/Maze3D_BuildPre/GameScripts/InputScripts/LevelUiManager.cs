@@ -125,7 +125,7 @@ public partial class LevelUiManager : MonoBehaviour {
         }
         else
         {
-            ts_min = _min.ToString() + "";
+            ts_min = _min.ToString();
         }
 
         if (_s < 10)
@@ -134,7 +134,7 @@ public partial class LevelUiManager : MonoBehaviour {
         }
         else
         {
-            ts_s = _s.ToString() + "";
+            ts_s = _s.ToString();
         }
         GameingTimeText.text = ts_min +" : "+ ts_s;
     }

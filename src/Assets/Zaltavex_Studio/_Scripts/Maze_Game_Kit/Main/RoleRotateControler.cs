@@ -57,7 +57,7 @@ public partial class RoleRotateControler : MonoBehaviour {
             rotaVector3.y += TouchMoveAt.x * yspeed;
             rotaVector3.x += TouchMoveAt.y * xspeed;
 
-            Player.transform.rotation = Quaternion.Euler(0, rotaVector3.y, rotaVector3.z);//人物左右移动
+            Player.rotation = Quaternion.Euler(0, rotaVector3.y, rotaVector3.z);//人物左右移动
 
             rotaVector3.x = Mathf.Clamp(rotaVector3.x, -40f, 30f);
 
@@ -78,7 +78,7 @@ public partial class RoleRotateControler : MonoBehaviour {
         }
 
 
-        LookatRoti = transform.transform.TransformDirection(Pointer.position);//角色射击方向
+        LookatRoti = transform.TransformDirection(Pointer.position);//角色射击方向
 
 
     }
