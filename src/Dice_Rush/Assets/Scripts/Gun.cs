@@ -176,11 +176,11 @@ public partial class Gun : MonoBehaviour
     IEnumerator ReloadingRoutine()
     {
         Vector3 start = body.localPosition;
-        float progress3 = 0;
-        while(progress3 < 1)
+        float progressToReloadPoint = 0;
+        while(progressToReloadPoint < 1)
         {
-            progress3 += Time.deltaTime * 3;
-            body.localPosition = Vector3.Lerp(start, reloadPoint.localPosition, progress3);
+            progressToReloadPoint += Time.deltaTime * 3;
+            body.localPosition = Vector3.Lerp(start, reloadPoint.localPosition, progressToReloadPoint);
             yield return null;
         }
 
