@@ -56,9 +56,9 @@ public partial class LevelBtn : MonoBehaviour {
         SceneManager.LoadScene("Level"+ GameData.CurrentLevelNumber);
     }
 
-    private void SetRate(int temp)
+    private void SetRate(int rate)
     {
-        switch(temp){
+        switch(rate){
             case 0:
                 for (int i = 0; i < 3; i++){
                     m_Rates[i].sprite = m_RateSprite[0];

@@ -84,9 +84,9 @@ public class GameData : MonoBehaviour {
         PlayerPrefs.SetInt("LevelRate"+ _LevelNumber, _Score);
     }
 
-    public static int SetCoins(int temp)
+    public static int SetCoins(int amount)
     {
-        Coins += temp ;
+        Coins += amount ;
         PlayerPrefs.SetInt("Coins",Coins);
         return Coins;
     }
@@ -94,13 +94,13 @@ public class GameData : MonoBehaviour {
     /// <summary>
     /// 解锁关卡，没玩到的无法解锁
     /// </summary>
-    /// <param name="temp">解锁关卡</param>
-    public static int SetLevelCount(int temp=1)
+    /// <param name="count">解锁关卡</param>
+    public static int SetLevelCount(int count=1)
     {
         if (CurrentLevelNumber != LevelNumber )
             return LevelNumber;
 
-        LevelNumber += temp;
+        LevelNumber += count;
         PlayerPrefs.SetInt("LevelNumber", LevelNumber);
         return LevelNumber;
     }

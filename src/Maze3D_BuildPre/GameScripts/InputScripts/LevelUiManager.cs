@@ -139,9 +139,9 @@ public partial class LevelUiManager : MonoBehaviour {
         GameingTimeText.text = ts_min +" : "+ ts_s;
     }
 
-    public void SetRate(int temp)
+    public void SetRate(int rate)
     {
-        switch(temp){
+        switch(rate){
             case 0:
                 for (int i = 0; i < 3; i++){
                     Rates[i].sprite = RatesSprite[0];
